@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Removed at game over.
+public class TurretsManager : MonoBehaviour {
+}

@@ -79,8 +79,8 @@ public class AnimateWindow : MonoBehaviour {
 		m.GetComponent<UICanvasController> ().canvas [2].SetActive (true);
 
 
-		m.transform.GetChild (2).transform.GetChild (1).transform.GetChild(0).GetComponent<Slider>().value = PlayerPrefs.GetFloat("fx");
-		m.transform.GetChild (2).transform.GetChild (2).transform.GetChild(0).GetComponent<Slider>().value = PlayerPrefs.GetFloat("music");
+		m.transform.GetChild (2).transform.GetChild (1).transform.GetChild(0).GetComponent<Slider>().value = PlayerPrefs.GetFloat("fx",1f);
+		m.transform.GetChild (2).transform.GetChild (2).transform.GetChild(0).GetComponent<Slider>().value = PlayerPrefs.GetFloat("music",1f);
 
 	}
 

@@ -45,7 +45,7 @@ public class Asteroid : MonoBehaviour {
 		if(coll.gameObject.tag == "Player" || coll.gameObject.tag == "Turret" )
 		{
 
-			audio.PlayOneShot (explosionSound,PlayerPrefs.GetFloat("fx"));
+			audio.PlayOneShot (explosionSound,PlayerPrefs.GetFloat("fx",1f));
 			GameObject explosion = (GameObject)Instantiate(ExplosionPrefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			Destroy (explosion, 3.0f);
 			explosion = (GameObject)Instantiate(ExplosionPrefab, coll.gameObject.transform.position, coll.gameObject.transform.rotation);

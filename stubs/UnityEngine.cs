@@ -125,6 +125,7 @@ namespace UnityEngine {
 
 		public static float GetFloat(string key, float defaultValue = 0f) => floats.GetValueOrDefault(key, defaultValue);
 		public static void SetFloat(string key, float value) => floats[key] = value;
+		public static void DeleteKey(string key) => floats.Remove(key);
 	}
 
 	public static class Debug {

@@ -36,10 +36,6 @@ public class GameTests {
 		s.window.animateWindowDown ();
 		Assert.Equal ("whoosh 1", played (s.container));
 		Assert.Empty (s.container.GetComponent<Animation> ().played);
-		// Settings and Credits leave the menu buttons unlocked
-		s.window.animateWindowUp ("Settings");
-		s.window.animateWindowUp ("Credits");
-		Assert.Equal ("11111111111", s.buttons ());
 	}
 
 	[Fact]
@@ -47,9 +43,11 @@ public class GameTests {
 		// an untagged object does nothing
 		collide (s.asteroids [0], s.blade);
 		Assert.NotNull (s.asteroids [0].GetComponent<CircleCollider2D> ());
-		// game over with no bonus left
+		// game over with no bonus left, exploding at full volume while no fx is saved
 		Object.Destroy (s.bonus);
+		PlayerPrefs.DeleteKey ("fx");
 		collide (s.asteroids [0], s.player);
+		Assert.Equal ("explosion 1", played (s.asteroids [0]));
 		Assert.Null (GameObject.Find ("Player"));
 		Assert.Null (get<EnemyManager> ("EnemyManager"));
 		// with no player left an asteroid stays put

@@ -46,9 +46,9 @@ public class Asteroid : MonoBehaviour {
 		{
 
 			audio.PlayOneShot (explosionSound,PlayerPrefs.GetFloat("fx",1f));
-			GameObject explosion = (GameObject)Instantiate(ExplosionPrefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
+			GameObject explosion = Instantiate(ExplosionPrefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			Destroy (explosion, 3.0f);
-			explosion = (GameObject)Instantiate(ExplosionPrefab, coll.gameObject.transform.position, coll.gameObject.transform.rotation);
+			explosion = Instantiate(ExplosionPrefab, coll.gameObject.transform.position, coll.gameObject.transform.rotation);
 			Destroy (explosion, 3.0f);
 
 			if (coll.gameObject.tag == "Turret") {

@@ -9,8 +9,8 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-			new GameObject(original.name + "(Clone)") { transform = { position = position, rotation = rotation } };
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+			(T)(Object)new GameObject(original.name + "(Clone)") { transform = { position = position, rotation = rotation } };
 
 		public static void Destroy(Object obj, float t) => Destroy(obj);
 
